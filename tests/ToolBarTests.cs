@@ -1,0 +1,23 @@
+namespace ToolBar.Tests
+{
+	using System.Linq;
+	using System.Reflection;
+	using System.Windows.Forms;
+	using Xunit;
+
+	public class ToolBarTests
+	{
+		[Fact]
+		public void LinkSendsExplorerToCodeProject()
+		{
+			SHDocVw.WebBrowserClass explorer = new SHDocVw.WebBrowserClass();
+			ToolBarControl band = new ToolBarControl();
+			band.SetSite(explorer);
+			LinkLabel link = band.Controls.OfType<LinkLabel>().Single();
+			Assert.Equal("Code Project", link.Text);
+			Assert.Single(band.Controls.OfType<AxWMPLib.AxWindowsMediaPlayer>());
+			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+			Assert.Equal("http://www.codeproject.com", explorer.LocationURL);
+		}
+	}
+}
