@@ -1,5 +1,6 @@
 namespace ToolBar.Tests
 {
+	using System;
 	using System.Linq;
 	using System.Reflection;
 	using System.Windows.Forms;
@@ -18,6 +19,19 @@ namespace ToolBar.Tests
 			Assert.Single(band.Controls.OfType<AxWMPLib.AxWindowsMediaPlayer>());
 			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 			Assert.Equal("http://www.codeproject.com", explorer.LocationURL);
+		}
+
+		[Fact]
+		public void ExampleShowsTheBandInAWindowNamedAfterIt()
+		{
+			string title = null;
+			Control[] shown = null;
+			EventHandler idle = null;
+			idle = (sender, e) => { Application.Idle -= idle; Form form = Application.OpenForms[0]; title = form.Text; shown = form.Controls.Cast<Control>().ToArray(); form.Close(); };
+			Application.Idle += idle;
+			Assembly.Load("example").EntryPoint.Invoke(null, null);
+			Assert.Equal("ToolBarDemo", title);
+			Assert.IsType<ToolBarControl>(Assert.Single(shown));
 		}
 	}
 }
