@@ -1,6 +1,8 @@
 namespace ToolBar.Tests
 {
 	using System;
+	using System.Diagnostics;
+	using System.IO;
 	using System.Linq;
 	using System.Reflection;
 	using System.Windows.Forms;
@@ -32,6 +34,20 @@ namespace ToolBar.Tests
 			Assembly.Load("example").EntryPoint.Invoke(null, null);
 			Assert.Equal("ToolBarDemo", title);
 			Assert.IsType<ToolBarControl>(Assert.Single(shown));
+		}
+
+		[Fact]
+		public void InstallAndUninstallLogWhatStoppedThem()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + folder);
+			string bin = AppDomain.CurrentDomain.BaseDirectory;
+			string message = Record.Exception(() => bin.Remove(bin.LastIndexOf("\\"), 12)).Message;
+			foreach (string uninstall in new[] { "", "/u " })
+				Process.Start(new ProcessStartInfo("mono", "/usr/lib/mono/4.5/installutil.exe " + uninstall + "ToolBar.dll") { WorkingDirectory = bin, UseShellExecute = false }).WaitForExit();
+			EventLogEntry[] entries = new EventLog("Application").Entries.Cast<EventLogEntry>().ToArray();
+			Assert.Equal(new[] { "Install Exception", "UnInstall Exception" }, entries.Select(entry => entry.Source));
+			Assert.All(entries, entry => Assert.Equal(message, entry.Message));
 		}
 	}
 }
