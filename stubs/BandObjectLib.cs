@@ -24,7 +24,6 @@ namespace BandObjectLib
 		TaskbarToolBar = 8
 	}
 
-	[AttributeUsage(AttributeTargets.Class)]
 	public class BandObjectAttribute : Attribute
 	{
 		public string Name;
